@@ -45,8 +45,9 @@ public static class Program
             enemies[^1].life = int.Parse(args[i]);
             enemies[^1].transform.position = new Vector3(i - 2, 0, 0);
         }
-        new GameObject("UIManager").AddComponent<UIManager>().UIClose = new GameObject("UIClose");
-        GameObject.Find("UIClose").SetActive(false);
+        UIManager uiManager = new GameObject("UIManager").AddComponent<UIManager>();
+        uiManager.UIClose = new GameObject("UIClose");
+        uiManager.UIClose.SetActive(false);
         turret.fireBolt.SetActive(false);
         turret.lightningChain.SetActive(false);
         return enemies;
